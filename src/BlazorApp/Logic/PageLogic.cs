@@ -9,6 +9,7 @@ using Semgus.Syntax;
 using System.Threading;
 using Semgus.Solvers;
 using System.Diagnostics;
+using Index = BlazorApp.Pages.Index;
 
 namespace BlazorApp.Logic
 {
