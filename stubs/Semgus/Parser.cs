@@ -202,7 +202,11 @@ namespace Semgus.Parser
         private string Sort(SExpr expr)
         {
             var sort = Symbol(expr);
-            return sort == "Int" || sort == "Bool" ? sort : TermType(expr);
+            if (sort != "Int" && sort != "Bool" && !_termTypes.Contains(sort))
+            {
+                throw Fault(expr, $"undeclared sort '{sort}'");
+            }
+            return sort;
         }
 
         private string Variable(SExpr expr)
