@@ -222,8 +222,7 @@ namespace Semgus.Interpreter
                     byName[nt.Name].Productions.Add(production);
                 }
             }
-            var start = problem.Nonterminals.FirstOrDefault(nt => nt.TermType == problem.SynthTermType);
-            grammar.Start = start != null ? byName[start.Name] : throw new Exception(problem.SynthName == null ? "the problem has no synth-term" : $"no nonterminal of term type {problem.SynthTermType}");
+            grammar.Start = problem.Start != null ? byName[problem.Start.Name] : throw new Exception(problem.SynthName == null ? "the problem has no synth-term" : $"no nonterminal of term type {problem.SynthTermType}");
             return grammar;
         }
 

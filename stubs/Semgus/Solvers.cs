@@ -34,7 +34,7 @@ namespace Semgus.Solvers
         // Each constraint (Rel name literal ...) on the start relation becomes an example: its inputs and expected outputs.
         public List<(long[] Inputs, long[] Outputs)> Analyze(SemgusProblem problem)
         {
-            var start = problem.Nonterminals.FirstOrDefault(nt => nt.TermType == problem.SynthTermType);
+            var start = problem.Start;
             var examples = new List<(long[] Inputs, long[] Outputs)>();
             foreach (var constraint in problem.Constraints)
             {

@@ -1,6 +1,7 @@
 // Replacement for the SemGuS libraries (Semgus.Syntax), which no registry serves:
 // the parsed problem, as SemgusParser builds it and the interpreter reads it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Semgus.Syntax
 {
@@ -48,5 +49,8 @@ namespace Semgus.Syntax
         public Dictionary<string, string> Variables = new Dictionary<string, string>();
         public List<Nonterminal> Nonterminals = new List<Nonterminal>();
         public List<SExpr> Constraints = new List<SExpr>();
+
+        // The nonterminal of the synth-term's term type.
+        public Nonterminal Start => Nonterminals.FirstOrDefault(nt => nt.TermType == SynthTermType);
     }
 }
