@@ -173,7 +173,7 @@ namespace Semgus.Parser
                 case "synth-term":
                     _problem.SynthName = Symbol(Item(command, 1));
                     _problem.SynthTermType = TermType(Item(command, 2));
-                    foreach (var item in Item(command, 3).Items)
+                    foreach (var item in OneOrList(Item(command, 3)))
                     {
                         SynthItem(item);
                     }
@@ -249,7 +249,7 @@ namespace Semgus.Parser
                     Name = Symbol(Item(item, 1)),
                     TermType = TermType(Item(item, 2)),
                     Relation = Symbol(Item(signature, 0)),
-                    Sorts = Item(signature, 1).Items.Select(Sort).ToList()
+                    Sorts = OneOrList(Item(signature, 1)).Select(Sort).ToList()
                 };
                 _problem.Nonterminals.Add(nonterminal);
                 _relations[nonterminal.Relation] = nonterminal;
