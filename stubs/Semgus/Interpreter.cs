@@ -90,6 +90,12 @@ namespace Semgus.Interpreter
             Values = new long[slots];
             Bound = new bool[slots];
         }
+
+        public void Bind(int slot, long value)
+        {
+            Values[slot] = value;
+            Bound[slot] = true;
+        }
     }
 
     // A literal, a variable (Slot >= 0) or a function application.
@@ -107,20 +113,24 @@ namespace Semgus.Interpreter
             {
                 return Function(Array.ConvertAll(Arguments, a => a.Eval(frame)));
             }
-            if (Slot >= 0 && !frame.Bound[Slot])
+            if (IsUnbound(frame))
             {
                 throw new EvaluationException($"variable '{Name}' is read before it is bound");
             }
             return Slot >= 0 ? frame.Values[Slot] : Value;
         }
 
+        public bool IsUnbound(Frame frame)
+        {
+            return Slot >= 0 && !frame.Bound[Slot];
+        }
+
         // Binds an unbound variable to the value, else compares with it.
         public bool Unify(long value, Frame frame)
         {
-            if (Slot >= 0 && !frame.Bound[Slot])
+            if (IsUnbound(frame))
             {
-                frame.Values[Slot] = value;
-                frame.Bound[Slot] = true;
+                frame.Bind(Slot, value);
                 return true;
             }
             return Eval(frame) == value;
@@ -291,8 +301,7 @@ namespace Semgus.Interpreter
                 var frame = new Frame(_slots);
                 for (var i = 0; i < inputs.Length; i++)
                 {
-                    frame.Values[nonterminal.InputSlots[i]] = inputs[i];
-                    frame.Bound[nonterminal.InputSlots[i]] = true;
+                    frame.Bind(nonterminal.InputSlots[i], inputs[i]);
                 }
                 if (chc.All(atom => Holds(atom, term, frame, depth)))
                 {
@@ -318,7 +327,7 @@ namespace Semgus.Interpreter
             {
                 return atom.Left.Eval(frame) != 0;
             }
-            if (atom.Left.Slot >= 0 && !frame.Bound[atom.Left.Slot])
+            if (atom.Left.IsUnbound(frame))
             {
                 return atom.Left.Unify(atom.Right.Eval(frame), frame);
             }
