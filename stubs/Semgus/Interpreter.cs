@@ -74,7 +74,8 @@ namespace Semgus.Interpreter
             theory.Add("and", 1, any, a => Bool(Array.IndexOf(a, 0L) < 0));
             theory.Add("or", 1, any, a => Bool(Array.Exists(a, x => x != 0)));
             theory.Add("not", 1, 1, a => Bool(a[0] == 0));
-            theory.Add("!", 1, 1, a => Bool(a[0] == 0));
+            // An annotation without attributes is its term.
+            theory.Add("!", 1, 1, a => a[0]);
             theory.Add("ite", 3, 3, a => a[0] != 0 ? a[1] : a[2]);
             return theory;
         }

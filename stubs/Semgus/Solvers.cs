@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using Semgus.Interpreter;
 using Semgus.Syntax;
 
@@ -82,7 +83,7 @@ namespace Semgus.Solvers.Enumerative
         }
 
         // Builds the terms of every nonterminal in order of rising cost, and returns the first of the start nonterminal that meets every example.
-        public SynthesisResult Run(InterpretationGrammar grammar, List<(long[] Inputs, long[] Outputs)> examples)
+        public SynthesisResult Run(InterpretationGrammar grammar, List<(long[] Inputs, long[] Outputs)> examples, CancellationToken token)
         {
             var clock = Stopwatch.StartNew();
             var interpreter = new TermInterpreter(grammar, _config.InterpreterMaxDepth);
@@ -98,6 +99,7 @@ namespace Semgus.Solvers.Enumerative
                     var reduce = _config.Reductions.Contains(ReductionMethod.Errors) && nt.InputSorts.SequenceEqual(grammar.Start.InputSorts);
                     foreach (var term in nt.Productions.SelectMany(p => Combine(p.Children, 0, cost - 1, bank).Select(c => new Term { Production = p, Children = c })))
                     {
+                        token.ThrowIfCancellationRequested();
                         if (clock.Elapsed > _config.Timeout)
                         {
                             return new SynthesisResult { StopCode = SynthesisStopCode.Timeout };

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using BlazorApp.Logic;
+using Semgus.Interpreter;
 using Index = BlazorApp.Pages.Index;
 using Xunit;
 
@@ -72,6 +73,34 @@ namespace BlazorApp.Tests
             logic.LoadPreset_RegexLog();
             await logic.Run();
             Assert.Matches(@"^\[.*\] Success: \(\$eval .*\$star", page.outText);
+        }
+
+        [Fact]
+        public void MaxPresetsNotNegates()
+        {
+            var page = new Index();
+            new PageLogic(page).LoadPreset_MaxExp();
+            foreach (var text in new[] { page.semtext, Presets.MAX_EXP })
+            {
+                var grammar = InterpretationGrammar.FromAst(ParseUtil.ParseText(text), BasicLibrary.Instance);
+                var b = grammar.Nonterminals[1].Productions;
+                var term = new Term { Production = b.Single(p => p.Constructor == "$not"), Children = new[] { new Term { Production = b.Single(p => p.Constructor == "$true"), Children = new Term[0] } } };
+                Assert.Equal(new[] { 0L }, new TermInterpreter(grammar, 10).Evaluate(term, new long[] { 1, 2 }));
+            }
+        }
+
+        [Fact]
+        public async Task NewRunStopsTheRunBefore()
+        {
+            var page = new Index();
+            var logic = new PageLogic(page);
+            logic.LoadPreset_RegexLin();
+            var first = logic.Run();
+            await Task.Delay(200);
+            logic.LoadPreset_MaxExp();
+            await logic.Run();
+            await first;
+            Assert.Contains("Success: ($ite", page.outText);
         }
 
         [Theory]

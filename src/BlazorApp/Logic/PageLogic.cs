@@ -78,7 +78,7 @@ namespace BlazorApp.Logic
      (($not(B bt1))
         (and
             (B.Sem bt1 x y bv1)
-            (= br(! bv1))
+            (= br(not bv1))
         )
      )
      
@@ -543,12 +543,13 @@ namespace BlazorApp.Logic
                 _tokenSource.Cancel();
                 _tokenSource.Dispose();
                 _tokenSource = new CancellationTokenSource();
+                var token = _tokenSource.Token;
                 Stopwatch sw = new Stopwatch();
                 Console.WriteLine("A");
                 sw.Start();
                 var synResult = await Task.Run(() => {
-                    return solver.Run(grammar, spec); }, 
-                    _tokenSource.Token);
+                    return solver.Run(grammar, spec, token); }, 
+                    token);
                 sw.Stop();
                 Console.WriteLine("B");
                 if (synResult.StopCode == SynthesisStopCode.Success)
@@ -558,6 +559,9 @@ namespace BlazorApp.Logic
                 {
                     _page.outText = $"[{sw.Elapsed}] Failure: {synResult.StopCode}";
                 }
+            } catch(OperationCanceledException)
+            {
+                // A newer Run has the page.
             } catch(Exception ex)
             {
                 _page.outText = "ERR " + ex;

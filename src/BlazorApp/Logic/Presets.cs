@@ -48,7 +48,7 @@ namespace BlazorApp.Logic {
      (($not(B bt1))
         (and
             (B.Sem bt1 x y bv1)
-            (= br(! bv1))
+            (= br(not bv1))
         )
      )
      
